@@ -557,3 +557,62 @@ public class BeautyPHBItem
     public int m_nTicketCount;
     public int m_nApplyID;
 }
+
+/// <summary>
+/// 物品表 (data/item)：id -> StdItem
+/// </summary>
+public class ItemMgr
+{
+    private static ItemMgr _i;
+    public static ItemMgr i
+    {
+        get
+        {
+            if (_i == null)
+            {
+                _i = new ItemMgr();
+                _i.Init();
+            }
+            return _i;
+        }
+    }
+
+    private System.Collections.Generic.Dictionary<string, StdItem> itemDict = new System.Collections.Generic.Dictionary<string, StdItem>();
+
+    /// <summary>
+    /// Columns: id, name, fbxId, pngId, iconId.
+    /// </summary>
+    private void Init()
+    {
+        foreach (string[] cols in GameUtils.GetTable("data/item", 5))
+        {
+            StdItem item = new StdItem();
+            item.std = item;
+            item.sId = cols[0];
+            item.nId = cols[0].ParseInt16();
+            item.name = cols[1];
+            item.fbxId = cols[2];
+            item.pngId = cols[3];
+            item.iconId = cols[4];
+            itemDict[item.sId] = item;
+        }
+    }
+
+    /// <summary>
+    /// null for an unknown id
+    /// </summary>
+    public StdItem this[string itemId]
+    {
+        get
+        {
+            StdItem item;
+            itemDict.TryGetValue(itemId, out item);
+            return item;
+        }
+    }
+
+    public bool HasntData(string itemId)
+    {
+        return !itemDict.ContainsKey(itemId);
+    }
+}

@@ -72,8 +72,7 @@ public class ResourceData
                 str = "battle/Particle/" + id;
                 break;
             case ResourceType.level:
-                // The id is ignored here, so every level resolves to the same key.
-                str = "level/";
+                str = "level/" + id;
                 break;
             default:
                 // Unlisted types fall back to the enum name as folder, as in "Name/id".

@@ -208,11 +208,8 @@ public class Store
                     ImgData imgData = new ImgData();
                     imgData.HeadUrl = path;
                     imgData.netPath = netPath;
-                    // The version is always sent as 1 here; the ver argument is not passed into
-                    // ImgData.
-                    imgData.ImgVer = 1;
-                    // LevelObject is fetched as an asset bundle like GameObject, but
-                    // GetResCallback builds no object for it.
+                    imgData.ImgVer = ver;
+                    // LevelObject is fetched as an asset bundle like GameObject.
                     imgData.asset = type == typeof(GameObject) || type == typeof(LevelObject);
                     imgData.audio = type == typeof(AudioClip);
 
@@ -291,6 +288,9 @@ public class Store
         }
         else if (type == typeof(LevelObject))
         {
+            LevelObject levelObj = new LevelObject();
+            levelObj.assetDict[path] = res.assetBundle;
+            newObj = levelObj;
         }
         else if (type == typeof(Texture) || type == typeof(Texture2D))
         {
