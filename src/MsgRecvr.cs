@@ -31,6 +31,7 @@ public class MsgRecvr : MonoBehaviour
         if (!over) return;
         Rect rect = guiE.GetScreenRect();
         Vector2 pos = new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
+        txtTip.anchor = TextAnchor.MiddleCenter;
         switch (tipDir)
         {
             case Dir.U: pos.y = rect.yMax + 10; break;

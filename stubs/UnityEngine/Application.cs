@@ -53,11 +53,6 @@ namespace UnityEngine
             Debug.Log("Application.ExternalCall: " + functionName + "(" + string.Join(", ", parts) + ")");
         }
 
-        public static void OpenURL(string url)
-        {
-            Debug.Log("Application.OpenURL: " + url);
-        }
-
         public static void Quit()
         {
             Debug.Log("Application.Quit");
@@ -69,8 +64,7 @@ namespace UnityEngine
     {
         private static readonly Stopwatch clock = Stopwatch.StartNew();
 
-        public static float deltaTime { get; internal set; } = 1f / 60f;
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
 
         // Real seconds since the engine started.
         public static float time
@@ -125,7 +119,7 @@ namespace UnityEngine
             get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); }
         }
 
-        // Values are stored as "s:text", "i:123" or "f:1.5".
+        // Values are stored as "s:text" or "f:1.5".
         private static Dictionary<string, string> Values()
         {
             string path = FilePath;
@@ -200,36 +194,11 @@ namespace UnityEngine
             Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
         }
 
-        public static int GetInt(string key)
-        {
-            return GetInt(key, 0);
-        }
-
-        public static int GetInt(string key, int defaultValue)
-        {
-            string v = Get(key, 'i');
-            return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture);
-        }
-
-        public static void SetInt(string key, int value)
-        {
-            Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
-        }
-
         public static bool HasKey(string key)
         {
             lock (sync)
             {
                 return Values().ContainsKey(key);
-            }
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (sync)
-            {
-                Values().Remove(key);
-                Write();
             }
         }
 
@@ -241,20 +210,11 @@ namespace UnityEngine
                 Write();
             }
         }
-
-        public static void Save()
-        {
-            lock (sync)
-            {
-                Write();
-            }
-        }
     }
 
     // Set by the host loop (Player).
     public static class Input
     {
-        internal static readonly bool[] held = new bool[3];
         internal static readonly bool[] down = new bool[3];
         internal static readonly bool[] up = new bool[3];
 
@@ -270,11 +230,6 @@ namespace UnityEngine
             return button >= 0 && button < 3 && up[button];
         }
 
-        public static bool GetMouseButton(int button)
-        {
-            return button >= 0 && button < 3 && held[button];
-        }
-
         internal static void ClearFrame()
         {
             Array.Clear(down, 0, 3);
@@ -284,7 +239,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             ClearFrame();
-            Array.Clear(held, 0, 3);
             mousePosition = Vector3.zero;
         }
     }

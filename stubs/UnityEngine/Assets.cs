@@ -206,11 +206,6 @@ namespace UnityEngine
             return found;
         }
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path) as T;
-        }
-
         internal static void ClearCache()
         {
             cache.Clear();

@@ -210,11 +210,6 @@ namespace UnityEngine
             get { return children.Count; }
         }
 
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         // "a/b/c" by child names, inactive children included.
         public Transform Find(string path)
         {

@@ -33,7 +33,7 @@ namespace UnityEngine
     {
         public Texture texture;
         public Rect pixelInset;
-        public Color color = Color.gray;
+        public Color color = new Color(0.5f, 0.5f, 0.5f);
 
         public override Rect GetScreenRect()
         {
@@ -48,7 +48,6 @@ namespace UnityEngine
         public string text = "";
         public int fontSize = 14;
         public TextAnchor anchor = TextAnchor.UpperLeft;
-        public TextAlignment alignment = TextAlignment.Left;
         public Vector2 pixelOffset;
         public Color color = Color.white;
 

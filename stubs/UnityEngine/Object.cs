@@ -210,11 +210,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return FindLive(type).ToArray();
-        }
-
         private static List<Object> FindLive(Type type)
         {
             List<Object> found = new List<Object>();

@@ -11,12 +11,11 @@ namespace UnityEngine
 {
     public static class Player
     {
-        public const float FrameSeconds = 1f / 60f;
+        private const float FrameSeconds = 1f / 60f;
 
         private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         private static readonly List<KeyValuePair<string, bool>> pendingLoads = new List<KeyValuePair<string, bool>>();
         private static bool inFrame;
-        private static float lastFrameTime = -1;
 
         // Set by Application.Quit; ends Run.
         public static bool quit;
@@ -83,9 +82,6 @@ namespace UnityEngine
         // One frame: Start (after OnApplicationFocus(true)) on first frames, Update, coroutines, queued loads.
         public static void Frame()
         {
-            float now = Time.time;
-            if (lastFrameTime >= 0) Time.deltaTime = now - lastFrameTime;
-            lastFrameTime = now;
             Time.frameCount++;
             inFrame = true;
             try
@@ -132,12 +128,6 @@ namespace UnityEngine
             while (sw.Elapsed.TotalSeconds < seconds && !quit);
         }
 
-        // Runs count frames without waiting.
-        public static void RunFrames(int count)
-        {
-            for (int i = 0; i < count; i++) Frame();
-        }
-
         private static void PacedFrame()
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -146,7 +136,7 @@ namespace UnityEngine
             if (left > 0) Thread.Sleep(left);
         }
 
-        public static void MouseMove(float x, float y)
+        private static void MouseMove(float x, float y)
         {
             Input.mousePosition = new Vector3(x, y, 0);
         }
@@ -156,14 +146,12 @@ namespace UnityEngine
         {
             MouseMove(x, y);
             Input.down[0] = true;
-            Input.held[0] = true;
         }
 
         public static void MouseUp(float x, float y)
         {
             MouseMove(x, y);
             Input.up[0] = true;
-            Input.held[0] = false;
         }
 
         // Press in one frame, release in the next.
@@ -197,7 +185,7 @@ namespace UnityEngine
         }
 
         // Every shown GUI element, top to bottom: kind, name, texture, rect, text.
-        public static void PrintScreen(TextWriter output)
+        private static void PrintScreen(TextWriter output)
         {
             List<GUIElement> list = GUIElement.Shown();
             list.Sort((a, b) =>

@@ -31,13 +31,7 @@ namespace UnityEngine
         {
             try
             {
-                Uri uri = new Uri(m_url);
-                if (uri.IsFile)
-                {
-                    m_bytes = File.ReadAllBytes(uri.LocalPath);
-                    return;
-                }
-                using (HttpResponseMessage resp = await client.GetAsync(uri, cancel.Token))
+                using (HttpResponseMessage resp = await client.GetAsync(m_url, cancel.Token))
                 {
                     m_bytes = await resp.Content.ReadAsByteArrayAsync();
                     if (!resp.IsSuccessStatusCode) m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;

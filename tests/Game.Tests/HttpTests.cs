@@ -25,6 +25,27 @@ public class HttpTests
     }
 
     [Fact]
+    public void TheLoginIsSentAgainUntilTheServerAnswers()
+    {
+        int port = TestHost.FreePort();
+        TestHost.LoadMain();
+        UrlMgr.host = "http://127.0.0.1:" + port + "/";
+        Player.RunFor(0.5f);
+        Assert.False(Global.i.isEnterGame);
+
+        GameServer server = GameServer.Start(port);
+        try
+        {
+            Assert.True(TestHost.RunUntil(() => Global.i.isEnterGame));
+            Assert.False(string.IsNullOrEmpty(DataFactory.MyUserId));
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
     public void AFailedSendIsRetriedUpToItsTypesLimitInGame()
     {
         Global global = TestHost.LoadMain();
