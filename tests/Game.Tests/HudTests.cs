@@ -19,6 +19,7 @@ public class HudTests
         TestHost.Login("3001");
         Assert.Equal("1000", TestHost.Text(UserUi.i, "txtMoney"));
         Assert.Equal("80/100", TestHost.Text(UserUi.i, "txtPower"));
+        Assert.Equal(UserUi.i.powerLineWidth * 0.8f, Player.FindElement("picPowerLine").GetScreenRect().width, 3);
         Assert.True(Shown("picMarket"));
         Assert.True(Shown("picStorageLight"));
         Assert.True(Shown("picCareMach"));
@@ -35,6 +36,15 @@ public class HudTests
         Player.Frame();
         Assert.False(Shown("picUser"));
         Assert.Equal(3, Player.FindElement("picCamera").GetScreenRect().x);
+    }
+
+    [Fact]
+    public void TheUserRefreshReplyRedrawsThePowerLine()
+    {
+        TestHost.Login("3007");
+        GameUtils.SendMsg("up", "1");
+        Assert.True(TestHost.RunUntil(() => TestHost.Text(UserUi.i, "txtPower") == "85/100"));
+        Assert.Equal(UserUi.i.powerLineWidth * 0.85f, Player.FindElement("picPowerLine").GetScreenRect().width, 3);
     }
 
     [Fact]
