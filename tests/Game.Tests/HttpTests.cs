@@ -117,6 +117,22 @@ public class HttpTests
     }
 
     [Fact]
+    public void ALevelListedInTheManifestDownloadsAsItsBundleUnderItsPath()
+    {
+        TestHost.Login("4004");
+        Store.i.xml = "<resman><res native_relative_url=\"level/2\" net_relative_url=\"item/40A10000\" ver=\"4\"/></resman>";
+        LevelObject got = null;
+        Store.i.GetRes<LevelObject>("level/2", delegate(string path, object res, object param)
+        {
+            got = (LevelObject)res;
+        }, null);
+
+        Assert.True(TestHost.RunUntil(() => got != null));
+        Assert.Equal("40A10000", got.assetDict["level/2"].mainAsset.name);
+        Assert.Same(got, Store.i.GetRes<LevelObject>("level/2"));
+    }
+
+    [Fact]
     public void TheSocketClientConnectsAtStart()
     {
         TestHost.Reset();
