@@ -30,7 +30,7 @@ public class MsgRecvr : MonoBehaviour
         Tool.ActComp(over, txtTip);
         if (!over) return;
         Rect rect = guiE.GetScreenRect();
-        Vector2 pos = new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
+        Vector2 pos = rect.center;
         txtTip.anchor = TextAnchor.MiddleCenter;
         switch (tipDir)
         {

@@ -14,11 +14,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 zero
-        {
-            get { return new Vector2(0, 0); }
-        }
-
         public static implicit operator Vector3(Vector2 v)
         {
             return new Vector3(v.x, v.y, 0);
@@ -48,13 +43,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-            z = 0;
-        }
-
         public static Vector3 zero
         {
             get { return new Vector3(0, 0, 0); }
@@ -68,16 +56,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        }
-
-        public static Vector3 operator *(Vector3 a, float d)
-        {
-            return new Vector3(a.x * d, a.y * d, a.z * d);
-        }
-
-        public static Vector3 operator *(float d, Vector3 a)
-        {
-            return new Vector3(a.x * d, a.y * d, a.z * d);
         }
 
         public override string ToString()
@@ -102,39 +80,14 @@ namespace UnityEngine
             this.height = height;
         }
 
-        // Setting a min keeps the max.
-        public float xMin
-        {
-            get { return x; }
-            set
-            {
-                float max = xMax;
-                x = value;
-                width = max - value;
-            }
-        }
-
-        public float yMin
-        {
-            get { return y; }
-            set
-            {
-                float max = yMax;
-                y = value;
-                height = max - value;
-            }
-        }
-
         public float xMax
         {
             get { return x + width; }
-            set { width = value - x; }
         }
 
         public float yMax
         {
             get { return y + height; }
-            set { height = value - y; }
         }
 
         public Vector2 center
@@ -142,14 +95,9 @@ namespace UnityEngine
             get { return new Vector2(x + width / 2, y + height / 2); }
         }
 
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
         public bool Contains(Vector3 point)
         {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+            return point.x >= x && point.x < xMax && point.y >= y && point.y < yMax;
         }
 
         public override string ToString()
