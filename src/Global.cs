@@ -62,12 +62,24 @@ public class Global : MonoBehaviour
             hudLoc = loc;
             switch (loc)
             {
-                case Locale.Room: hudUi.OnRoom(); break;
-                case Locale.Yard: hudUi.OnYard(); break;
-                case Locale.Park: hudUi.OnPark(); break;
-                case Locale.Auction: hudUi.OnAuction(); break;
-                case Locale.Buty: hudUi.OnButy(); break;
-                case Locale.Sport: hudUi.OnSport(); break;
+                case Locale.Room:
+                    hudUi.OnRoom();
+                    break;
+                case Locale.Yard:
+                    hudUi.OnYard();
+                    break;
+                case Locale.Park:
+                    hudUi.OnPark();
+                    break;
+                case Locale.Auction:
+                    hudUi.OnAuction();
+                    break;
+                case Locale.Buty:
+                    hudUi.OnButy();
+                    break;
+                case Locale.Sport:
+                    hudUi.OnSport();
+                    break;
             }
         }
     }

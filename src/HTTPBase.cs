@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -50,13 +51,13 @@ public class HTTPBase
     private static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseCookies = false });
 
     /// <summary>
-    /// Posts the request JSON on a background thread and hands back the reply.
+    /// Posts the request JSON on a background thread and hands back the reply on the main thread.
     /// </summary>
     public static void PostDataThread(string url, JSONObject json, ResponseExecute callback)
     {
         string body = json.ToString();
         int timeout = TimeoutTime;
-        Task.Run(delegate()
+        Task<ResponseData> task = Task.Run(delegate()
         {
             ResponseData data = new ResponseData();
             data.sendJson = json;
@@ -87,8 +88,18 @@ public class HTTPBase
             {
                 data.respError = ex.GetBaseException().Message;
             }
-            callback(data);
+            return data;
         });
+        Global.i.StartCoroutine(WaitReply(task, callback));
+    }
+
+    private static IEnumerator WaitReply(Task<ResponseData> task, ResponseExecute callback)
+    {
+        while (!task.IsCompleted)
+        {
+            yield return null;
+        }
+        callback(task.Result);
     }
 
     public static bool HasWWWCookie()

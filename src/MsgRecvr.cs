@@ -2,7 +2,6 @@ using UnityEngine;
 
 public enum Dir
 {
-    U,
     D,
     L,
     R,
@@ -34,10 +33,17 @@ public class MsgRecvr : MonoBehaviour
         txtTip.anchor = TextAnchor.MiddleCenter;
         switch (tipDir)
         {
-            case Dir.U: pos.y = rect.yMax + 10; break;
-            case Dir.D: pos.y = rect.y - 10; break;
-            case Dir.L: pos.x = rect.x - 10; txtTip.anchor = TextAnchor.MiddleRight; break;
-            case Dir.R: pos.x = rect.xMax + 10; txtTip.anchor = TextAnchor.MiddleLeft; break;
+            case Dir.D:
+                pos.y = rect.y - 10;
+                break;
+            case Dir.L:
+                pos.x = rect.x - 10;
+                txtTip.anchor = TextAnchor.MiddleRight;
+                break;
+            case Dir.R:
+                pos.x = rect.xMax + 10;
+                txtTip.anchor = TextAnchor.MiddleLeft;
+                break;
         }
         txtTip.pixelOffset = pos;
         txtTip.text = tipTxt;

@@ -132,8 +132,8 @@ public class Poller
         this.TipFCM(true);
     }
     /// <summary>
-    /// Adds the gap since the last stored check to the stored offline minutes; nothing changes if
-    /// no check was ever stored.
+    /// Adds the gap since the last stored check to the stored offline minutes and moves the last
+    /// check to now; nothing changes if no check was ever stored.
     /// </summary>
     public void CalcOfflineTime()
     {
@@ -144,6 +144,7 @@ public class Poller
             DateTime lastDate = CommonUtils.DateParse(lastTime);
             offlineTime += (float)BaseData.nowServerDateTime.Subtract(lastDate).TotalMinutes;
             Tool.SetPlayerPrefsFloat("cmOfflineMin" + DataFactory.MyUserId, offlineTime);
+            Tool.SetPlayerPrefsStr("cmLastTime" + DataFactory.MyUserId, CommonUtils.GetFormatDate(BaseData.nowServerDateTime, "yyyy-MM-dd HH:mm:ss"));
         }
     }
     public float GetOnlineTime()

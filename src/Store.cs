@@ -288,9 +288,13 @@ public class Store
         }
         else if (type == typeof(LevelObject))
         {
-            LevelObject levelObj = new LevelObject();
-            levelObj.assetDict[path] = res.assetBundle;
-            newObj = levelObj;
+            AssetBundle bundle = res.assetBundle;
+            if (bundle != null)
+            {
+                LevelObject levelObj = new LevelObject();
+                levelObj.assetDict[path] = bundle;
+                newObj = levelObj;
+            }
         }
         else if (type == typeof(Texture) || type == typeof(Texture2D))
         {

@@ -22,12 +22,15 @@ public class UserRecord
     public int power = 80;
     public int maxPower = 100;
     public int onlinePackageId = 0;
-    public int onlineLeftSeconds = 60;
+    // When the wait for the current online package began.
+    public DateTime packageStart = DateTime.Now;
     public int beautyCnt = 0;
     public DateTime cardFrdExpire = DateTime.Now.AddDays(7);
     public DateTime cardExpExpire = DateTime.Now.AddDays(7);
     public int cardExpRate = 2;
+    // Care-robot minutes, counting down from robotStart.
     public int leftTime = 30;
+    public DateTime robotStart = DateTime.Now;
     public int familyId = 0;
     public int familyPost = 0;
 
@@ -42,7 +45,7 @@ public class UserRecord
         lock (this)
         {
             onlinePackageId++;
-            onlineLeftSeconds = onlinePackageId < NEED_TIME.Length ? NEED_TIME[onlinePackageId] : 0;
+            packageStart = DateTime.Now;
         }
     }
 
@@ -55,11 +58,13 @@ public class UserRecord
         }
     }
 
-    // The record as the client reads it.
+    // The record as the client reads it, with the waits left now, never below 0.
     public JsonObject ToJson()
     {
         lock (this)
         {
+            TimeSpan waited = DateTime.Now - packageStart;
+            int onlineLeftSeconds = onlinePackageId < NEED_TIME.Length ? Math.Max(0, NEED_TIME[onlinePackageId] - (int)waited.TotalSeconds) : 0;
             return new JsonObject
             {
                 ["u"] = u,
@@ -82,7 +87,7 @@ public class UserRecord
                 ["must_sys_bk_dog"] = "0",
                 ["prop"] = new JsonObject
                 {
-                    ["left_time"] = leftTime,
+                    ["left_time"] = Math.Max(0, leftTime - (int)(DateTime.Now - robotStart).TotalMinutes),
                     ["family_id"] = familyId,
                     ["family_post"] = familyPost,
                 },

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -117,10 +118,11 @@ public class HttpTests
     }
 
     [Fact]
-    public void ALevelListedInTheManifestDownloadsAsItsBundleUnderItsPath()
+    public void ALevelListedInTheManifestDownloadsAsItsBundleUnderItsPathAndAFailedOneIsNotCached()
     {
         TestHost.Login("4004");
-        Store.i.xml = "<resman><res native_relative_url=\"level/2\" net_relative_url=\"item/40A10000\" ver=\"4\"/></resman>";
+        Store.i.xml = "<resman><res native_relative_url=\"level/2\" net_relative_url=\"item/40A10000\" ver=\"4\"/>"
+            + "<res native_relative_url=\"level/3\" net_relative_url=\"item/missing\" ver=\"4\"/></resman>";
         LevelObject got = null;
         Store.i.GetRes<LevelObject>("level/2", delegate(string path, object res, object param)
         {
@@ -130,6 +132,15 @@ public class HttpTests
         Assert.True(TestHost.RunUntil(() => got != null));
         Assert.Equal("40A10000", got.assetDict["level/2"].mainAsset.name);
         Assert.Same(got, Store.i.GetRes<LevelObject>("level/2"));
+
+        List<object> missing = new List<object>();
+        Store.i.GetRes<LevelObject>("level/3", delegate(string path, object res, object param)
+        {
+            missing.Add(res);
+        }, null);
+        Assert.True(TestHost.RunUntil(() => missing.Count == 1));
+        Assert.Null(missing[0]);
+        Assert.Null(Store.i.GetRes<LevelObject>("level/3"));
     }
 
     [Fact]
@@ -137,16 +148,28 @@ public class HttpTests
     {
         TestHost.Reset();
         TcpListener listener = new TcpListener(IPAddress.Loopback, 8080);
-        listener.Start();
+        try
+        {
+            listener.Start();
+        }
+        catch (SocketException)
+        {
+            // The README's server stand-in already listens there.
+            listener = null;
+        }
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
         try
         {
             new GameObject("socket").AddComponent<SocketClientManager>();
             Player.Frame();
-            Assert.True(listener.Pending());
         }
         finally
         {
-            listener.Stop();
+            Console.SetOut(console);
+            if (listener != null) listener.Stop();
         }
+        Assert.Contains("Network.Connect 127.0.0.1:8080: connected", log.ToString());
     }
 }

@@ -52,6 +52,12 @@ public class PollerTests
         Assert.Equal(0, Poller.i.GetOnlineTime());
         Assert.StartsWith("2026-12-14 10:01", PlayerPrefs.GetString("cmStartTime" + User));
 
+        InGame("2026-12-14 08:00:00", "2026-12-14 09:51:00", 30);
+        Poller.i.CalcOfflineTime();
+        Poller.i.CmCheck();
+        Assert.InRange(Poller.i.GetOnlineTime(), 30, 30.1f);
+        Assert.InRange(PlayerPrefs.GetFloat("cmOfflineMin" + User), 10, 10.1f);
+
         InGame("2026-12-14 08:00:00", "2026-12-14 05:00:00", 100);
         Poller.i.CalcOfflineTime();
         Assert.InRange(PlayerPrefs.GetFloat("cmOfflineMin" + User), 301, 301.1f);
