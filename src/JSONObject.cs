@@ -114,7 +114,6 @@ public class JSONObject
     {
         if (value == null) return default(T);
         if (value is T) return (T)value;
-        if (value is JsonElement) value = ((JsonElement)value).ToString();
         return (T)System.Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
     }
 }

@@ -21,7 +21,6 @@ public class GameServer
 
     public int Port { get; private set; }
     public string BaseUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
-    public UserStore Users { get { return users; } }
 
     public static void Main(string[] args)
     {
@@ -255,10 +254,7 @@ public class GameServer
         switch (Path.GetExtension(file).ToLowerInvariant())
         {
             case ".png": return "image/png";
-            case ".jpg": return "image/jpeg";
             case ".txt": return "text/plain";
-            case ".html": return "text/html; charset=utf-8";
-            case ".json": return "application/json";
             default: return "application/octet-stream";
         }
     }

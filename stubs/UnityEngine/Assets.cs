@@ -11,18 +11,6 @@ namespace UnityEngine
         private Material m_shared;
         private bool ownsMaterial;
 
-        public bool enabled = true;
-
-        public Material sharedMaterial
-        {
-            get { return m_shared; }
-            set
-            {
-                m_shared = value;
-                ownsMaterial = false;
-            }
-        }
-
         // The first read gives this renderer its own copy of the shared material.
         public Material material
         {
@@ -128,10 +116,6 @@ namespace UnityEngine
     {
         private string m_text = "";
 
-        public TextAsset()
-        {
-        }
-
         public TextAsset(string text)
         {
             m_text = text ?? "";
@@ -151,10 +135,8 @@ namespace UnityEngine
     {
         public Object mainAsset;
 
-        // true also destroys the objects loaded from it.
         public void Unload(bool unloadAllLoadedObjects)
         {
-            if (unloadAllLoadedObjects && mainAsset != null) Destroy(mainAsset);
             destroyed = true;
         }
 

@@ -17,10 +17,6 @@ namespace UnityEngine
 
         public int layer;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, false)
         {
         }
@@ -152,11 +148,6 @@ namespace UnityEngine
             return gameObjectField.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObjectField.GetComponent(type);
-        }
-
         // Called on a fresh clone made by Instantiate, to drop per-instance state.
         internal virtual void OnCloned()
         {
@@ -203,11 +194,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return (object)m_parent == null ? this : m_parent.root; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
         }
 
         // "a/b/c" by child names, inactive children included.

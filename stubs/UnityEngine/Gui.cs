@@ -33,7 +33,6 @@ namespace UnityEngine
     {
         public Texture texture;
         public Rect pixelInset;
-        public Color color = new Color(0.5f, 0.5f, 0.5f);
 
         public override Rect GetScreenRect()
         {

@@ -80,12 +80,6 @@ namespace UnityEngine
             Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 
-        internal override void OnCloned()
-        {
-            started = false;
-            coroutines = new List<Coroutine>();
-        }
-
         // Runs the routine to its first yield now, then a step each frame.
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -1,7 +1,6 @@
 // Stand-in of the Unity engine: the base Object, with Destroy, Instantiate and the object lists.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 
 namespace UnityEngine
@@ -9,7 +8,6 @@ namespace UnityEngine
     public class Object
     {
         private static long nextSerial;
-        private static readonly Dictionary<Type, FieldInfo[]> objectFields = new Dictionary<Type, FieldInfo[]>();
 
         private string m_name = "";
         internal bool destroyed;
@@ -64,11 +62,6 @@ namespace UnityEngine
             return !Same(a, b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !Same(o, null);
-        }
-
         // Immediate: a GameObject goes with its children and components; a Component leaves its GameObject.
         public static void Destroy(Object obj)
         {
@@ -95,54 +88,26 @@ namespace UnityEngine
             }
         }
 
+        // A deep copy of a GameObject's hierarchy as a live root.
         public static Object Instantiate(Object original)
         {
             if ((object)original == null || original.destroyed)
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            GameObject go = original as GameObject;
-            Component comp = original as Component;
-            if (go != null || comp != null)
-            {
-                Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-                GameObject clone = CloneRoot(go != null ? go : comp.gameObject, map);
-                return go != null ? (Object)clone : map[comp];
-            }
-            Material mat = original as Material;
-            Object copy = mat != null ? new Material(mat) : (Object)original.MemberwiseClone();
-            copy.destroyed = false;
-            copy.serial = Interlocked.Increment(ref nextSerial);
-            copy.name = original.name + "(Clone)";
-            return copy;
-        }
-
-        // Deep copy of a hierarchy as a live root; references inside it are re-pointed at the clones.
-        private static GameObject CloneRoot(GameObject original, Dictionary<Object, Object> map)
-        {
-            List<MonoBehaviour> woken = new List<MonoBehaviour>();
-            GameObject clone = CloneTree(original, map, woken);
-            clone.name = original.name + "(Clone)";
-            clone.transform.localPosition = original.transform.position;
-            foreach (Object o in map.Values)
-            {
-                if (o is Component && !(o is Transform)) Repoint(o, map);
-            }
-            foreach (MonoBehaviour mb in woken)
-            {
-                if (!mb.destroyed) mb.CallMagic(mb.Magic.awake);
-            }
+            GameObject go = (GameObject)original;
+            GameObject clone = CloneTree(go);
+            clone.name = go.name + "(Clone)";
+            clone.transform.localPosition = go.transform.position;
             return clone;
         }
 
-        private static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map, List<MonoBehaviour> woken)
+        private static GameObject CloneTree(GameObject src)
         {
             GameObject dst = new GameObject(src.name);
             dst.activeSelfField = src.activeSelfField;
             dst.layer = src.layer;
             dst.transform.localPosition = src.transform.localPosition;
-            map[src] = dst;
-            map[src.transform] = dst.transform;
             foreach (Component c in src.components)
             {
                 if (c is Transform) continue;
@@ -151,47 +116,13 @@ namespace UnityEngine
                 cc.gameObject = dst;
                 cc.OnCloned();
                 dst.components.Add(cc);
-                map[c] = cc;
-                MonoBehaviour mb = cc as MonoBehaviour;
-                if (mb != null) woken.Add(mb);
             }
             foreach (Transform child in src.transform.children)
             {
-                GameObject childClone = CloneTree(child.gameObject, map, woken);
+                GameObject childClone = CloneTree(child.gameObject);
                 childClone.transform.AttachTo(dst.transform);
             }
             return dst;
-        }
-
-        // Fields holding engine objects of the original hierarchy now point at their clones.
-        private static void Repoint(Object clone, Dictionary<Object, Object> map)
-        {
-            foreach (FieldInfo f in ObjectFields(clone.GetType()))
-            {
-                Object value = f.GetValue(clone) as Object;
-                Object mapped;
-                if ((object)value != null && map.TryGetValue(value, out mapped)) f.SetValue(clone, mapped);
-            }
-        }
-
-        private static FieldInfo[] ObjectFields(Type type)
-        {
-            lock (objectFields)
-            {
-                FieldInfo[] found;
-                if (objectFields.TryGetValue(type, out found)) return found;
-                List<FieldInfo> list = new List<FieldInfo>();
-                for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
-                {
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        if (typeof(Object).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(object)) list.Add(f);
-                    }
-                }
-                found = list.ToArray();
-                objectFields[type] = found;
-                return found;
-            }
         }
 
         // For a component, its GameObject's root is kept.

@@ -1,6 +1,4 @@
 // Stand-in of the Unity engine: value types and enums.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Vector2
@@ -12,21 +10,6 @@ namespace UnityEngine
         {
             this.x = x;
             this.y = y;
-        }
-
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0);
-        }
-
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
         }
     }
 
@@ -56,11 +39,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
     }
 
@@ -99,11 +77,6 @@ namespace UnityEngine
         {
             return point.x >= x && point.x < xMax && point.y >= y && point.y < yMax;
         }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-        }
     }
 
     public struct Color
@@ -127,22 +100,11 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1, 1, 1); } }
         public static Color black { get { return new Color(0, 0, 0); } }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 
     public struct LayerMask
     {
         private int m_Mask;
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
 
         public static implicit operator int(LayerMask mask)
         {
@@ -180,14 +142,6 @@ namespace UnityEngine
     public enum NetworkConnectionError
     {
         NoError = 0,
-        ConnectionFailed = 15,
-        AlreadyConnectedToServer = 16,
-        TooManyConnectedPlayers = 18,
-        RSAPublicKeyMismatch = 21,
-        ConnectionBanned = 22,
-        InvalidPassword = 23,
-        CreateSocketOrThreadFailure = -2,
-        IncorrectParameters = -3,
-        EmptyConnectTarget = -4
+        ConnectionFailed = 15
     }
 }

@@ -47,11 +47,6 @@ namespace UnityEngine
             }
         }
 
-        public string url
-        {
-            get { return m_url; }
-        }
-
         public bool isDone
         {
             get { return m_isDone; }
