@@ -417,10 +417,9 @@ public class HTTPClientManager
                     return true;
                 case "502":
                 case "504":
-                    // Gateway errors requeue the request but then fall through, so its action
-                    // still processes this reply.
+                    // Gateway errors requeue the request; its action waits for the real reply.
                     this.AddSend(json);
-                    break;
+                    return true;
                 case "98":
                     this.Logout();
                     return true;

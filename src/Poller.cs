@@ -266,9 +266,10 @@ public class Poller
     {
         ItemManager.Update();
         // Item updates run even before entering the game; everything else waits until the game is
-        // entered.
+        // entered, and the first per-minute tick comes a full minute after.
         if (Global.i == null || !Global.i.isEnterGame)
         {
+            this.prevMinTime = DateTime.Now;
             return;
         }
         this.UpdatePerFrame();

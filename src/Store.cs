@@ -167,8 +167,7 @@ public class Store
     public T GetRes<T>(String path, String netPath, int ver, ResCallback Callback,
         System.Object param, bool instance)
     {
-        // This CallBackData is built but never stored or passed on; the callback itself is kept in
-        // loadingCallbacks.
+        // Kept with a pending download when its callback is not the one in loadingCallbacks.
         CallBackData item = new CallBackData(Callback, param, path);
 
         // 是否需要动态下载
@@ -184,13 +183,20 @@ public class Store
             if (resObj == null)
             {
                 // A download for this path is already pending, so only the param is queued; a
-                // duplicate param is dropped and its caller gets one reply, and a second callback
-                // is not kept.
+                // duplicate param is dropped and its caller gets one reply. Another callback is
+                // queued with its param, and a caller with none waits for nothing.
                 if (loadingParams.ContainsKey(path))
                 {
                     // not repeat add
                     List<System.Object> modelNum = loadingParams[path];
-                    if (!modelNum.Contains(param))
+                    if (Callback != loadingCallbacks[path])
+                    {
+                        if (Callback != null)
+                        {
+                            modelNum.Add(item);
+                        }
+                    }
+                    else if (!modelNum.Contains(param))
                     {
                         modelNum.Add(param);
                     }
@@ -283,8 +289,11 @@ public class Store
         if (type == typeof(GameObject))
         {
             AssetBundle ab = res.assetBundle;
-            newObj = ab.mainAsset;
-            Tool.GcAssetBundle(ab);
+            if (ab != null)
+            {
+                newObj = ab.mainAsset;
+                Tool.GcAssetBundle(ab);
+            }
         }
         else if (type == typeof(LevelObject))
         {
@@ -327,19 +336,26 @@ public class Store
             GameObject newGo = null;
             // Each waiting caller gets its own instance of a downloaded prefab; other types share
             // one object.
-            if (type == typeof(GameObject))
+            if (type == typeof(GameObject) && newObj != null)
             {
                 newGo = Tool.Inst(newObj as UnityEngine.GameObject);
             }
 
             object param1 = paramList[i];
+            ResCallback cb1 = cb;
+            CallBackData waiting = param1 as CallBackData;
+            if (waiting != null)
+            {
+                cb1 = waiting.cb;
+                param1 = waiting.param;
+            }
             if (newGo == null)
             {
-                cb(path, newObj, param1);
+                cb1(path, newObj, param1);
             }
             else
             {
-                cb(path, newGo, param1);
+                cb1(path, newGo, param1);
             }
         }
 
@@ -365,15 +381,21 @@ public class Store
         {
             case 0x40A00000:
                 itemGo = GetGo(GameUtils.GetResPathById(nItem & 0x40AF0000));
-                // GetGo can return null while a model is downloading, and then this line throws.
-                itemGo.renderer.material.mainTexture = GetRes<Texture>(GameUtils.GetResPathById(itemId));
+                // GetGo returns null when the model is not here; the item then has no model.
+                if (itemGo != null)
+                {
+                    itemGo.renderer.material.mainTexture = GetRes<Texture>(GameUtils.GetResPathById(itemId));
+                }
                 break;
             case 0x20400000:
                 itemGo = GetGo(GameUtils.GetResPathById(nItem & 0x204F0000));
                 break;
             case 0x40C00000:
                 itemGo = GetGo(GameUtils.GetResPathById(nItem & 0x40CF0000));
-                itemGo.renderer.material.mainTexture = GetRes<Texture>(GameUtils.GetResPathById(itemId));
+                if (itemGo != null)
+                {
+                    itemGo.renderer.material.mainTexture = GetRes<Texture>(GameUtils.GetResPathById(itemId));
+                }
                 break;
             case 0x20100000:
             case 0x20200000:

@@ -144,7 +144,7 @@ public class UserUi : MouseUi
     public void OnRoom()
     {
         Tool.ActComp(false, userExt, bar, userName, txtLvl, guiBtyVote);
-        Tool.ActComp(true, bgPower, bgPowerLine, guiMsgs, txtPower);
+        Tool.ActComp(true, bgPower, bgPowerLine, guiMsgs, txtPower, guiCamera);
         // care robot open
         Tool.ActComp(Global.i.IsMyRoom && Global.i.loc == Locale.Room && DataFactory.MyUserData.prop.m_fLeftTime > 0, m_btnCareMach);
 
@@ -195,7 +195,7 @@ public class UserUi : MouseUi
     public void OnYard()
     {
         Tool.ActComp(false, userExt, bar, userName, txtLvl, guiGetBaby, guiRobot, guiExpRate , guiBtyVote );
-        Tool.ActComp(true, bgPower, bgPowerLine, guiMsgs, txtPower);
+        Tool.ActComp(true, bgPower, bgPowerLine, guiMsgs, txtPower, guiCamera);
         Tool.ActComp(Global.i.IsMyRoom && Global.i.loc == Locale.Room && DataFactory.MyUserData.prop.m_fLeftTime > 0, m_btnCareMach);
         Tool.ActComp(false, guiStorage);
         Tool.ActComp(true, guiMarket);
@@ -216,6 +216,7 @@ public class UserUi : MouseUi
         Tool.ActComp(Global.i.IsMyRoom, bgPower, bgPowerLine, guiMsgs, txtMoney, txtPower, user, userHead, userHeadBg, guiBtnInter);
         Tool.ActComp(!Global.i.IsMyRoom, guiHeadBK, guiOHead, guiOBK, guiMoney, txtOName, txtOLvl, txtOExp, txtCMoney, btnGift);
         Tool.ActComp(false, guiTicketBar, txtTicket, guiBeautyAdd, guiBeautyDetail);
+        Tool.ActComp(true, guiCamera);
         isShow = Global.i.IsMyRoom;
         UpdateData();
         Tool.ActComp(false, guiOnlinePackage, guiOnlinePackageTime, txtOnlinePackageTime);
@@ -241,7 +242,7 @@ public class UserUi : MouseUi
             bgPower, bgPowerLine, guiBtnInter, guiMsgs, txtPower, btnFeeds2, m_btnCareMach, guiStorage, guiMarket, m_btnActivity);
         Tool.ActComp(Global.i.IsMyRoom, txtMoney, user, userHead, userHeadBg);
         Tool.ActComp(!Global.i.IsMyRoom, guiHeadBK, guiOHead, guiOBK, guiMoney, txtOName, txtOLvl, txtOExp, txtCMoney, btnGift);
-        Tool.ActComp(true, guiBeautyAdd, guiBeautyDetail, guiTicketBar, txtTicket, guiBtyVote);
+        Tool.ActComp(true, guiBeautyAdd, guiBeautyDetail, guiTicketBar, txtTicket, guiBtyVote, guiCamera);
         isShow = Global.i.IsMyRoom;
         // The ticket text is filled before UpdateData, so it is current when the beauty scene
         // opens.
@@ -262,6 +263,7 @@ public class UserUi : MouseUi
         Tool.ActComp(false, guiHeadBK, guiOHead, guiOBK, guiMoney, txtOName, txtOLvl, txtOExp, txtCMoney, btnGift);
         Tool.ActComp(false, guiTicketBar, txtTicket, guiBeautyAdd, guiBeautyDetail); 
         Tool.GuiEH(guiCamera, 3);
+        Tool.ActComp(true, guiCamera);
         Tool.ActComp( false , guiBinding );
         UpdateGuiCameraTipDir(Dir.R);
         isShow = false;

@@ -6,7 +6,7 @@ public class CharacterGeneratorTests
     private static readonly string[] Parts =
     {
         "skin/body", "skin/eyeball_L", "skin/head_h", "skin/tail", "skin/head_niutougeng", "skin/tail01",
-        "dress/boy_01", "dress/hat_b1", "dress/hat_b2", "dress/hat_g1",
+        "dress/boy_01", "dress/hat_b1", "dress/hat_b2", "dress/hat_g1", "dress/sweetpink_hat", "dress/nangoumaozi_01",
     };
 
     private static GameObject Dog(int type)
@@ -75,6 +75,12 @@ public class CharacterGeneratorTests
         cg.Generate(dog);
         Assert.False(Part(dog, "dress/hat_g1").active);
         Assert.False(Part(dog, "dress/hat_b2").active);
+
+        cg.ChangeItem(dog, "10101300");
+        cg.ChangeItem(dog, "10101400");
+        cg.Generate(dog);
+        Assert.True(Part(dog, "dress/nangoumaozi_01").active);
+        Assert.False(Part(dog, "dress/sweetpink_hat").active);
     }
 
     [Fact]

@@ -71,9 +71,16 @@ public class HttpTests
         JSONObject json = GameUtils.GetJSONObject("x", "1");
         GameUtils.SendMsg(json);
 
-        // 502 before entering the game: the request is queued again.
+        // 502 before entering the game: the request is queued again, and its action waits.
         Assert.True(HTTPClientManager.i.ParseResp("{\"rm\":\"502\"}", json, true));
         Assert.Equal(2, json.GetSend<int>("trycnt"));
+        DataFactory.MyUserId = "x1";
+        DataFactory.SetData("x1", new UserData());
+        JSONObject up = GameUtils.GetJSONObject("up", "1");
+        GameUtils.SendMsg(up);
+        HTTPClientManager.i.ParseResp("{\"rm\":\"504\",\"user\":{\"power\":5}}", up, true);
+        Assert.Equal(0, DataFactory.MyUserData.power);
+        Assert.Equal(2, up.GetSend<int>("trycnt"));
         Assert.False(HTTPClientManager.i.ParseResp("no json", json, true));
 
         string ssm = Convert.ToBase64String(Encoding.UTF8.GetBytes("服务器维护中"));
@@ -110,10 +117,14 @@ public class HttpTests
         };
         Assert.Null(Store.i.GetRes<string>("notice", cb, "a"));
         Assert.Null(Store.i.GetRes<string>("notice", cb, "b"));
+        Assert.Null(Store.i.GetRes<string>("notice", delegate(string path, object res, object param)
+        {
+            got.Add("other " + param);
+        }, "c"));
 
-        Assert.True(TestHost.RunUntil(() => got.Count == 2));
+        Assert.True(TestHost.RunUntil(() => got.Count == 3));
         string text = Store.i.GetRes<string>("notice");
-        Assert.Equal(new string[] { "a:" + text, "b:" + text }, got.ToArray());
+        Assert.Equal(new string[] { "a:" + text, "b:" + text, "other c" }, got.ToArray());
         Assert.False(string.IsNullOrEmpty(text));
     }
 
@@ -138,8 +149,12 @@ public class HttpTests
         {
             missing.Add(res);
         }, null);
-        Assert.True(TestHost.RunUntil(() => missing.Count == 1));
-        Assert.Null(missing[0]);
+        Store.i.GetRes<GameObject>("item/missing", delegate(string path, object res, object param)
+        {
+            missing.Add(res);
+        }, null);
+        Assert.True(TestHost.RunUntil(() => missing.Count == 2));
+        Assert.Equal(new object[] { null, null }, missing.ToArray());
         Assert.Null(Store.i.GetRes<LevelObject>("level/3"));
     }
 

@@ -36,6 +36,13 @@ public class HudTests
         Player.Frame();
         Assert.False(Shown("picUser"));
         Assert.Equal(3, Player.FindElement("picCamera").GetScreenRect().x);
+
+        Global.i.loc = Locale.Auction;
+        Player.Frame();
+        Assert.False(Shown("picCamera"));
+        Global.i.loc = Locale.Room;
+        Player.Frame();
+        Assert.True(Shown("picCamera"));
     }
 
     [Fact]

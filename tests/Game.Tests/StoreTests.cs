@@ -57,6 +57,9 @@ public class StoreTests
         Assert.Equal("40A10000(Clone)", go.name);
         Assert.Equal("40A12345", go.renderer.material.mainTexture.name);
 
+        // No model for this family here.
+        Assert.Null(Store.i.GetItemGoRes("40A22345"));
+
         // No row for this item, so the family model is used.
         Assert.Equal("20110000(Clone)", Store.i.GetItemGoRes("20112345").name);
     }
