@@ -57,7 +57,7 @@ public class CharacterGenerator {
     /// every dress part plus the other breeds' heads and tails. Generate calls this first, so items
     /// no longer in the configuration end up hidden.
     /// </summary>
-    public void ResetSkinTextuers(GameObject root)
+    public void ResetSkinTextures(GameObject root)
     {
         // GetComponent returns null when root has no DogSkin, and the next line would then throw;
         // root must carry one.
@@ -66,7 +66,7 @@ public class CharacterGenerator {
         // showed.
         foreach (string partId in dogSkin.partIds)
         {
-            // The masks in GetSkinPart and GetSkinHidenPart only match ids whose (id & 0x70000000)
+            // The masks in GetSkinPart and GetSkinHiddenPart only match ids whose (id & 0x70000000)
             // is 0x10000000. Any other id yields empty arrays and changes nothing.
             int itemId = partId.ParseInt16();
             //处理眼球
@@ -100,7 +100,7 @@ public class CharacterGenerator {
                 }
             }
             //处理默认藏部位
-            skinPartNames = GetSkinHidenPart(itemId, dogSkin.type);
+            skinPartNames = GetSkinHiddenPart(itemId, dogSkin.type);
             // Runs after the show step for the same id, so a name in both lists would end hidden.
             // The breed lists never include the head and tail that GetSkinPart shows for that
             // type.
@@ -122,13 +122,13 @@ public class CharacterGenerator {
     }
 
 	/// <summary>
-	/// Walks exactly the same name lists as ResetSkinTextuers, but under skin.gameObject, and
+	/// Walks exactly the same name lists as ResetSkinTextures, but under skin.gameObject, and
 	/// passes each found part's renderer.material to Tool.Destroy. Both methods read GetSkinPart
-	/// and GetSkinHidenPart, so adding a path there changes what this releases as well.
+	/// and GetSkinHiddenPart, so adding a path there changes what this releases as well.
 	/// </summary>
 	public void GC(DogSkin skin)
 	{
-		// Same id parsing and masks as ResetSkinTextuers; ids outside 0x10000000 produce no
+		// Same id parsing and masks as ResetSkinTextures; ids outside 0x10000000 produce no
 		// lookups.
 		foreach (string partId in skin.partIds)
 		{
@@ -139,7 +139,7 @@ public class CharacterGenerator {
 			{
 				foreach (string name in skinPartNames)
 				{
-					// Unfound paths are skipped, as in ResetSkinTextuers.
+					// Unfound paths are skipped, as in ResetSkinTextures.
 					GameObject goPart = GameUtils.FindGameObject(skin.gameObject, name);
 					if (null == goPart)
 					{
@@ -151,7 +151,7 @@ public class CharacterGenerator {
 				}
 			}
 			//处理默认藏部位
-			skinPartNames = GetSkinHidenPart(itemId, skin.type);
+			skinPartNames = GetSkinHiddenPart(itemId, skin.type);
 			// The breed hide list includes every dress path, so this also reaches the clothing
 			// meshes whose materials Generate textured.
 			if(skinPartNames != null)
@@ -179,7 +179,7 @@ public class CharacterGenerator {
     {
         // Must run before the loop. It hides all dress meshes and restores skin meshes, so parts
         // dropped from the configuration disappear and skin hidden by a removed item comes back.
-        ResetSkinTextuers(root);
+        ResetSkinTextures(root);
 
         // Copied into a list so the order can be changed. Apart from rabbitTail, the order is
         // whatever the dictionary enumerates.
@@ -239,10 +239,10 @@ public class CharacterGenerator {
             // Shown only after a texture is set, so a dress mesh never appears with a stale
             // texture from an earlier item.
             go.active = true;
-            int type = itemId.ParseInt16();
+            int nItemId = itemId.ParseInt16();
             // Reparses the same id string; the hide list comes from GetHidePart, the same source
             // ChangeItem uses.
-            string[] hidePartNames = GetHidePart(type);
+            string[] hidePartNames = GetHidePart(nItemId);
             if (hidePartNames != null)
             {
                 foreach (string name in hidePartNames)
@@ -268,7 +268,7 @@ public class CharacterGenerator {
     /// tail mesh that GetSkinPart does not show for that type. Any other id, or a type outside
     /// 0-12, gives an empty array, never null.
     /// </summary>
-    public string[] GetSkinHidenPart(int itemId, int type)
+    public string[] GetSkinHiddenPart(int itemId, int type)
     {
 
         string[] hidePartNames = new string[0];
@@ -1109,7 +1109,7 @@ public class CharacterGenerator {
             case 0x11300000:
 
 			// Only the head and tail paths differ between these groups. A new breed type needs a
-			// case here and a matching case in GetSkinHidenPart.
+			// case here and a matching case in GetSkinHiddenPart.
 			switch(type){
 			case 0:
 			case 1:
@@ -1926,7 +1926,7 @@ public class CharacterGenerator {
                 {
                     case 0x1000:
                         // Clothing lists start with skin/body where the garment covers the body
-                        // mesh. Generate hides it, and ResetSkinTextuers brings it back on the
+                        // mesh. Generate hides it, and ResetSkinTextures brings it back on the
                         // next rebuild once the garment is gone. Variants 0xC000, 0x1200, 0x1500,
                         // 0x1600 and 0x1B00 leave skin/body visible.
                         partNames = new string[] { "skin/body", "dress/boy_02", "dress/boy_03", "dress/boy_04", "dress/boy_05", "dress/girl_01", "dress/girl_02", "dress/girl_03", "dress/girl_04", "dress/girl_05", "dress/tail02", "dress/rabbitTail", "dress/kimono_clothe", "dress/samurai_clothe", "dress/s8_clothe", "dress/sweetpink_clothe", "dress/lion", "dress/chunjiefuzhuang_01", "dress/chunjiefuzhuang_02", "dress/nangouyifu_01", "dress/nangouyifu_02", "dress/nangouyifu_jieri", "dress/nvgouyifu_01", "dress/nvgouyifu_02", "dress/nvgouyifu_jieri", "dress/costume", "dress/robe", "dress/sweetpink_loukong" };
@@ -2200,8 +2200,8 @@ public class CharacterGenerator {
     {
         // The id is parsed once and the same value drives both lookups. An id outside the
         // 0x10000000 range yields empty lists and changes nothing.
-        int type = itemId.ParseInt16();
-        string[] parts = GetItemPart(type);
+        int nItemId = itemId.ParseInt16();
+        string[] parts = GetItemPart(nItemId);
         Debug.Log(itemId);
         if (parts != null)
         {
@@ -2218,7 +2218,7 @@ public class CharacterGenerator {
 
 		// Names from the hide list that were never keys, such as skin/body, cost nothing.
 		// Assigning through the indexer adds the key and Remove deletes it again.
-		string[] hideparts = GetHidePart(type);
+		string[] hideparts = GetHidePart(nItemId);
 		if (hideparts != null)
 		{
 			foreach (string part in hideparts)
@@ -2237,8 +2237,8 @@ public class CharacterGenerator {
     /// </summary>
     public void TakeOffItem(GameObject go, string itemId)
     {
-        int type = itemId.ParseInt16();
-        string[] parts = GetItemPart(type);
+        int nItemId = itemId.ParseInt16();
+        string[] parts = GetItemPart(nItemId);
         if (parts != null)
         {
             foreach (string part in parts)

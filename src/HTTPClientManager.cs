@@ -110,7 +110,7 @@ public class HTTPClientManager
     /// 判断是否有回包
     /// </summary>
     /// <param name="data"></param>
-    private void AddRespose(ResponseData data)
+    private void AddResponse(ResponseData data)
     {
         // The entry is usually already gone because SendExecute removes it before posting; this
         // only clears a copy queued again meanwhile.
@@ -135,14 +135,14 @@ public class HTTPClientManager
             return;
         }
         this.SendExecute();
-        this.ResposeExecute();
+        this.ResponseExecute();
     }
 
     /// <summary>
     /// 处理通讯次数
     /// 对返回信息进行执行
     /// </summary>
-    private void ResposeExecute()
+    private void ResponseExecute()
     {
         // Only one reply is handled per Update call, so a backlog drains at one per frame.
         if (this.responseList.Count <= 0)
@@ -156,7 +156,7 @@ public class HTTPClientManager
             // counter used by HttpTimeOut.
             if (!CommonUtils.IsEmpty(data.respError) || !CommonUtils.IsEmpty(data.www.error))
             {
-				Debug.Log("HTTPClientManager.ResposeExecute] respError : " + data.respError + ", data.www.error : " + data.www.error + ", send json : " + data.sendJson.ToString());
+				Debug.Log("[HTTPClientManager.ResponseExecute] respError : " + data.respError + ", data.www.error : " + data.www.error + ", send json : " + data.sendJson.ToString());
                 this.timeoutCnt += 1;
                 this.HttpTimeOut(data.sendJson);
             }
@@ -247,11 +247,11 @@ public class HTTPClientManager
         bool hasMayaKey = json.SendHasKey("msg_s");
         if (hasMayaKey)
         {
-            HTTPBase.PostDataThread(UrlMgr.msgServer, json, new ResponseExecute(this.AddRespose));
+            HTTPBase.PostDataThread(UrlMgr.msgServer, json, new ResponseExecute(this.AddResponse));
         }
         else
         {
-            HTTPBase.PostDataThread(UrlMgr.server, json, new ResponseExecute(this.AddRespose));
+            HTTPBase.PostDataThread(UrlMgr.server, json, new ResponseExecute(this.AddResponse));
         }
     }
 
@@ -312,7 +312,7 @@ public class HTTPClientManager
     /// </summary>
     private bool HttpTimeOut(JSONObject json)
     {
-        bool Confrim = false;
+        bool confirm = false;
 
         string t = json.GetSend<string>("m");
         switch (t)
@@ -344,7 +344,7 @@ public class HTTPClientManager
                     if (this.timeoutCnt >= Native.i.checkNetCnt * 2)
                     {
                         this.timeoutCnt = 0;
-                        Confrim = true;
+                        confirm = true;
                     }
                     json.JustAdd("trycnt", 0);
                     this.AddSend(json);
@@ -356,7 +356,7 @@ public class HTTPClientManager
                 if (this.timeoutCnt >= Native.i.checkNetCnt)
                 {
                     this.timeoutCnt = 0;
-                    Confrim = true;
+                    confirm = true;
                 }
                 json.JustAdd("trycnt", 0);
                 this.AddSend(json);
@@ -379,7 +379,7 @@ public class HTTPClientManager
                         {
                             NoticeUi.iNote(MsgManager.GetMsgContent("10170"));
                         }
-                        Confrim = true;
+                        confirm = true;
                     }
                 }
                 else
@@ -388,7 +388,7 @@ public class HTTPClientManager
                 }
                 break;
         }
-        return Confrim;
+        return confirm;
     }
 
     /// <summary>
@@ -401,7 +401,7 @@ public class HTTPClientManager
 		Debug.Log("[HTTPClientManager.ParseResp] respStr: "+respStr);
         try
         {
-            json = json.ParseRecdJosn(respStr);
+            json = json.ParseRecdJson(respStr);
             if (json == null)
             {
                 return false;

@@ -56,7 +56,7 @@ public class JSONObject
     /// <summary>
     /// Keeps the reply in recd and returns this; null when the text is no JSON object.
     /// </summary>
-    public JSONObject ParseRecdJosn(string text)
+    public JSONObject ParseRecdJson(string text)
     {
         try
         {

@@ -137,7 +137,7 @@ public class StorageMgr : PlainUi
         get { return Get<StorageMgr>(); }
     }
 
-    public void CilckStorage()
+    public void ClickStorage()
     {
         Show<StorageMgr>(LocalLang.FixUi.tip_storage);
     }

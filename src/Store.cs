@@ -48,7 +48,7 @@ public class Store
     {
         if (res == null)
         {
-            Debug.LogWarning("[Store.AddRes] Added resource is null, and its path is " + path);
+            Debug.LogWarning("[Store.SetRes] Added resource is null, and its path is " + path);
         }
         // A null value is still stored, so GetRes then finds the key and returns null without
         // loading again.
@@ -188,27 +188,27 @@ public class Store
                 if (loadingParams.ContainsKey(path))
                 {
                     // not repeat add
-                    List<System.Object> modelNum = loadingParams[path];
+                    List<System.Object> paramList = loadingParams[path];
                     if (Callback != loadingCallbacks[path])
                     {
                         if (Callback != null)
                         {
-                            modelNum.Add(item);
+                            paramList.Add(item);
                         }
                     }
-                    else if (!modelNum.Contains(param))
+                    else if (!paramList.Contains(param))
                     {
-                        modelNum.Add(param);
+                        paramList.Add(param);
                     }
 
-                    loadingParams[path] = modelNum;
+                    loadingParams[path] = paramList;
                 }
                 else if (Callback != null)
                 {
                     // add new
-                    List<System.Object> modelNum = new List<System.Object>();
-                    modelNum.Add(param);
-                    loadingParams[path] = modelNum;
+                    List<System.Object> paramList = new List<System.Object>();
+                    paramList.Add(param);
+                    loadingParams[path] = paramList;
                     loadingCallbacks[path] = Callback;
                     // download by www
                     ImgData imgData = new ImgData();

@@ -20,7 +20,7 @@ public class UserData
     public int power;
     public int maxPower;
     public int onlinePackageId;
-    public int onlineLeftSenconds;
+    public int onlineLeftSeconds;
     public string newPackage;
     public int beautyCnt;
     public string cardFrdExpire;
@@ -71,7 +71,7 @@ public class UserData
         power = json.GetRecd<int>("power");
         maxPower = json.GetRecd<int>("max_power");
         onlinePackageId = json.GetRecd<int>("online_package_id");
-        onlineLeftSenconds = json.GetRecd<int>("online_left_seconds");
+        onlineLeftSeconds = json.GetRecd<int>("online_left_seconds");
         newPackage = json.GetRecd<string>("new_package");
         beautyCnt = json.GetRecd<int>("beauty_cnt");
         cardFrdExpire = json.GetRecd<string>("card_frd_expire");

@@ -797,9 +797,9 @@ public class UserUi : MouseUi
             return;
         }
         if( Time.realtimeSinceStartup - preTime < 1 ) return;
-        DataFactory.MyUserData.onlineLeftSenconds--;
+        DataFactory.MyUserData.onlineLeftSeconds--;
         string time = string.Empty;
-        if( DataFactory.MyUserData.onlineLeftSenconds > 0 )
+        if( DataFactory.MyUserData.onlineLeftSeconds > 0 )
         {
             // preTime only advances while time remains. After the counter hits zero, every frame
             // decrements it again and clamps it back to 0, and the texture stays on the "ready"
@@ -808,18 +808,18 @@ public class UserUi : MouseUi
 
             // Example: 125 seconds left gives "2分5秒". Under a minute, only the seconds part is
             // shown, e.g. 45 gives "45秒".
-            int min = DataFactory.MyUserData.onlineLeftSenconds / 60;
+            int min = DataFactory.MyUserData.onlineLeftSeconds / 60;
             if( min > 0 ) time = min + "分";
 
             guiOnlinePackage.texture = picOnlinePackage;
         }
         else
         {
-            DataFactory.MyUserData.onlineLeftSenconds = 0;
+            DataFactory.MyUserData.onlineLeftSeconds = 0;
             guiOnlinePackage.texture = picOnlinePackageDown;
         }
 
-        time = time + DataFactory.MyUserData.onlineLeftSenconds % 60 + "秒";
+        time = time + DataFactory.MyUserData.onlineLeftSeconds % 60 + "秒";
 
         txtOnlinePackageTime.text = time;
     }
@@ -1035,7 +1035,7 @@ public class UserUi : MouseUi
             }
             else
             {
-                StorageMgr.i.CilckStorage();
+                StorageMgr.i.ClickStorage();
             }
         }
         else if( guiE == guiMarket )
@@ -1049,7 +1049,7 @@ public class UserUi : MouseUi
             // A package can only be claimed once the countdown has reached zero.
             // FreshOnlinePackageTime clamps the counter at 0, so a counter that has run out lets
             // this pass.
-            if( DataFactory.MyUserData.onlineLeftSenconds > 0 ) return;
+            if( DataFactory.MyUserData.onlineLeftSeconds > 0 ) return;
             // The id is advanced and the button visibility refreshed before the next wait is read.
             // Once the id reaches 5 the buttons hide, even though the countdown below is still
             // reset.
@@ -1060,7 +1060,7 @@ public class UserUi : MouseUi
             // next package. NEED_TIME_ARR must have an entry at every id this click can reach. Ids
             // of 5 and above stop being offered, because isActOnlinePackage requires an id below
             // 5.
-            DataFactory.MyUserData.onlineLeftSenconds = UserData.NEED_TIME_ARR[DataFactory.MyUserData.onlinePackageId];
+            DataFactory.MyUserData.onlineLeftSeconds = UserData.NEED_TIME_ARR[DataFactory.MyUserData.onlinePackageId];
             guiOnlinePackage.texture = picOnlinePackage;
 
             JSONObject obj = GameUtils.GetJSONObject( "up" , "10" , "online_package_id" , 1 );

@@ -80,13 +80,13 @@ public class HudTests
         Click("picOnlinePackage");
         Assert.Equal(0, user.onlinePackageId);
 
-        user.onlineLeftSenconds = 1;
+        user.onlineLeftSeconds = 1;
         Assert.True(TestHost.RunUntil(() => TestHost.Text(UserUi.i, "txtOnlinePackageTime") == "0秒", 3));
         Click("picOnlinePackage");
         Assert.Equal(1, user.onlinePackageId);
-        Assert.InRange(user.onlineLeftSenconds, UserData.NEED_TIME_ARR[1] - 1, UserData.NEED_TIME_ARR[1]);
+        Assert.InRange(user.onlineLeftSeconds, UserData.NEED_TIME_ARR[1] - 1, UserData.NEED_TIME_ARR[1]);
         // The server's reply to "up" 10 moves its record to the same package.
-        Assert.True(TestHost.RunUntil(() => user.onlineLeftSenconds == UserData.NEED_TIME_ARR[1]));
+        Assert.True(TestHost.RunUntil(() => user.onlineLeftSeconds == UserData.NEED_TIME_ARR[1]));
         Assert.Equal(1, user.onlinePackageId);
     }
 
