@@ -82,11 +82,10 @@ public class CharacterGenerator {
                     {
                         continue;
                     }
-                    // 2146435072 is 0x7FF00000 and 286261248 is 0x11100000, the same category test
-                    // as the eyeball case in GetSkinPart. An id like 0x11100100 gets eyeMat; a
-                    // body id like 0x11300000 gets skinMat.
-                    int type = (partId.ParseInt16() & 2146435072);
-                    if (type == 286261248)
+                    // The same category test as the eyeball case in GetSkinPart. An id like
+                    // 0x11100100 gets eyeMat; a body id like 0x11300000 gets skinMat.
+                    int type = itemId & 0x7FF00000;
+                    if (type == 0x11100000)
                     {
                         goPart.renderer.material = dogSkin.eyeMat;
                     }

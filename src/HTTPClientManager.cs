@@ -83,8 +83,7 @@ public class HTTPClientManager
             // 1.
             int trycnt = json.GetSend<int>("trycnt");
             int maxtry = 1;
-            string t = json.GetSend<string>("m");
-            switch (t)
+            switch (json.GetSend<string>("m"))
             {
                 case "c":
                 case "e":
@@ -178,8 +177,7 @@ public class HTTPClientManager
         }
         else
         {
-            HttpStatusCode s = data.status;
-            switch (s)
+            switch (data.status)
             {
                 case HttpStatusCode.OK:
                     {
@@ -244,8 +242,7 @@ public class HTTPClientManager
         this.requestList.Remove(key);
         HTTPBase.TimeoutTime = 50000;
         // Requests flagged with "msg_s" go to the message server, all others to the main server.
-        bool hasMayaKey = json.SendHasKey("msg_s");
-        if (hasMayaKey)
+        if (json.SendHasKey("msg_s"))
         {
             HTTPBase.PostDataThread(UrlMgr.msgServer, json, new ResponseExecute(this.AddResponse));
         }
@@ -314,14 +311,12 @@ public class HTTPClientManager
     {
         bool confirm = false;
 
-        string t = json.GetSend<string>("m");
-        switch (t)
+        switch (json.GetSend<string>("m"))
         {
             case "p":
                 if (json.SendHasKey("cmd"))
                 {
-                    string temp = json.GetSend<string>("cmd");
-                    switch (temp)
+                    switch (json.GetSend<string>("cmd"))
                     {
                         case "gg":
                             Debug.Log("pay time out : " + json.ToString());
@@ -366,8 +361,7 @@ public class HTTPClientManager
                 // threshold CSrvMng gets a chance to handle it locally first.
                 if (this.timeoutCnt >= Native.i.checkNetCnt)
                 {
-                    bool res = CSrvMng.ParseResp(json, false, true);
-                    if (!res)
+                    if (!CSrvMng.ParseResp(json, false, true))
                     {
                         this.timeoutCnt = 0;
                         bool needNet = CSrvMng.NeedNet(json);
@@ -453,7 +447,7 @@ public class HTTPClientManager
         this.logout = true;
         // After more than 690 minutes without a processed server reply the user gets message 10038
         // instead of 10033; both buttons log out natively.
-        if (DateTime.Now.Subtract(this.clientLastConnectDate).TotalMinutes > (690))
+        if (DateTime.Now.Subtract(this.clientLastConnectDate).TotalMinutes > 690)
         {
             MsgConfirmUI.i.Alert(false, new OkFunction(Native.i.Logout), false, new CancelFunction(Native.i.Logout), false, "10038");
         }
